@@ -1,0 +1,142 @@
+using System;
+
+namespace Meiosis
+{
+    /// <summary>
+    /// Reads one chromosome's marker list and map file, filling the shared map-value and
+    /// crossover-probability tables owned by MainForm and the length entry in chr_leng.
+    /// </summary>
+    public class Read_chro
+    {
+        private double[,] probability;
+        private double[,] map_v;
+        private int[] chr_leng;
+        private int gap;//how often the snp details
+
+        /// <summary>
+        /// leng is stored by reference, so read() writes each chromosome's marker count back into
+        /// the caller's array.
+        /// </summary>
+        public Read_chro(int[] leng, int i_gap)
+        {
+            chr_leng = leng;
+            gap = i_gap;
+            probability = MainForm.probability;
+            map_v = MainForm.map_value;
+        }
+
+        /// <summary>
+        /// Always returns true, even when a file is missing or a line fails to parse; failure shows
+        /// only a message box and leaves chr_leng[index] unchanged.
+        /// </summary>
+        public bool read(int index) //index starts from 0
+        {
+            int chr_count = 0, count = 0; //count start from 1
+            double curr = 0, recom, decay, sum;
+            int stan_den = 4;
+            // Starting count at gap makes the first SNP line always used; after that only every
+            // (gap+1)-th line is kept, e.g. gap 2 keeps lines 1, 4, 7.
+            count = gap;
+            try
+            {
+                // File numbers are one-based while index is zero-based: index 0 reads SNP1.txt and
+                // chr1.txt.
+                System.IO.StreamReader sr = new System.IO.StreamReader(@"data\SNP\SNP" + (index + 1) + ".txt");
+                System.IO.StreamReader srchr = new System.IO.StreamReader(@"data\chr\chr" + (index + 1) + ".txt");
+
+                string temp, tem;
+                tem = "";
+                char[] a;
+                a = new char[1];
+                int _a, _b, _c;
+
+                string result;
+                result = "";
+                long snp, read = -1;
+
+                while ((temp = sr.ReadLine()) != null)
+                {
+                    if (count < gap)
+                    { count = count + 1; continue; }
+                    count = 0;
+
+                    snp = long.Parse(temp);
+                    _b = 1;
+                    _c = 0;
+                    double cc = 0;
+                    // Advances through the chr file until its first column reaches the SNP
+                    // position; both files must be sorted ascending, since the chr reader never
+                    // rewinds.
+                    while (read < snp)
+                    {
+                        if ((tem = srchr.ReadLine()) == null) break;
+
+                        a = new char[tem.Length];
+                        a = tem.ToCharArray();
+                        for (_a = 0; _a < tem.Length; _a++)
+                        {
+                            if (a[_a] == ' ' || a[_a] == '\t')
+                            {
+                                result = tem.Substring(0, _a);
+                                read = long.Parse(result);
+                                break;
+                            }
+                        }
+                    }
+                    // The chr file ran out before this SNP, so all later SNPs are dropped too.
+                    if (read < snp) break;
+                    int _lock = 0;
+                    // Counts whitespace runs so _c ends one past the first run; the text from _c
+                    // onward is parsed as the map value, so a line with three or more columns
+                    // fails double.Parse.
+                    for (_a = 0; _a < tem.Length; _a++)
+                    {
+                        if (a[_a] == ' ' || a[_a] == '\t')
+                        {
+                            if (_lock == 0)
+                            {
+                                _lock = 1;
+                                _b++;
+                            }
+                        }
+                        else _lock = 0;
+                        if (_b == 2) _c = _a + 1;
+                    }
+                    result = tem.Substring(_c, tem.Length - _c);
+                    cc = double.Parse(result);
+                    if (chr_count == 0)
+                    {
+                        curr = cc;
+                    }
+                    else
+                    {
+                        recom = cc;
+                        sum = recom - curr;
+                        // With stan_den 4 the factor is 10, so a 1 cM step gives sum 0.1 and a
+                        // probability of 0.1 * e^-0.1, about 0.0905.
+                        sum = 2 * (stan_den + 1) * sum;
+                        sum /= 100;
+                        curr = recom;
+
+                        decay = Math.Exp(-sum) * sum;
+                        // The probability for interval i sits between markers i and i+1, so a
+                        // chromosome with n markers fills n-1 entries.
+                        probability[index, chr_count - 1] = decay;
+                    }
+                    map_v[index, chr_count] = cc;
+                    chr_count = chr_count + 1;
+                };//while
+                chr_leng[index] = chr_count;
+                sr.Close();
+                srchr.Close();
+            }
+            catch (Exception e)
+            {
+                System.Windows.Forms.MessageBox.Show("The file could not be read:  " + e.Message);
+            }//catch
+            return true;
+        }//read
+
+
+    }
+}

@@ -26,8 +26,8 @@ namespace Meiosis
         }
 
         /// <summary>
-        /// Always returns true, even when a file is missing or a line fails to parse; failure shows
-        /// only a message box and leaves chr_leng[index] unchanged.
+        /// Returns false when a file is missing or a line fails to parse, after showing a message box;
+        /// chr_leng[index] is then left unchanged.
         /// </summary>
         public bool read(int index) //index starts from 0
         {
@@ -86,9 +86,9 @@ namespace Meiosis
                     // The chr file ran out before this SNP, so all later SNPs are dropped too.
                     if (read < snp) break;
                     int _lock = 0;
-                    // Counts whitespace runs so _c ends one past the first run; the text from _c
-                    // onward is parsed as the map value, so a line with three or more columns
-                    // fails double.Parse.
+                    // Counts whitespace runs so _c ends at the start of the second run; the text
+                    // from _c onward (the third column of `position rate cM`) is parsed as the map
+                    // value, so a line of only two columns fails double.Parse.
                     for (_a = 0; _a < tem.Length; _a++)
                     {
                         if (a[_a] == ' ' || a[_a] == '\t')
@@ -133,6 +133,7 @@ namespace Meiosis
             catch (Exception e)
             {
                 System.Windows.Forms.MessageBox.Show("The file could not be read:  " + e.Message);
+                return false;
             }//catch
             return true;
         }//read

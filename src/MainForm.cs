@@ -70,10 +70,12 @@ namespace Meiosis
 
             int count = people.getLength();
             Dictionary<string, Individual> by_name = new Dictionary<string, Individual>();
+            MyList available = new MyList();
             for (int i = 0; i < count; i++)
             {
                 Individual person = (Individual)people.getItem(i);
                 by_name[person.name] = person;
+                if (person.availability == 1) available.addItem(person);
             }
 
             // Founders get their own labels at once; the others wait in their parents' children lists.
@@ -114,27 +116,20 @@ namespace Meiosis
                 }
             }
 
-            int written = 0;
             try
             {
                 using (StreamWriter sw = new StreamWriter(out_file))
                 {
                     sw.Write("cM");
-                    for (int p = 0; p < count; p++)
-                    {
-                        Individual person = (Individual)people.getItem(p);
-                        if (person.availability != 1) continue;
-                        sw.Write("\t" + person.name);
-                        written++;
-                    }
+                    for (int p = 0; p < available.getLength(); p++)
+                        sw.Write("\t" + ((Individual)available.getItem(p)).name);
                     sw.WriteLine();
                     for (int i = 0; i < length; i++)
                     {
                         sw.Write(map_value[index, i]);
-                        for (int p = 0; p < count; p++)
+                        for (int p = 0; p < available.getLength(); p++)
                         {
-                            Individual person = (Individual)people.getItem(p);
-                            if (person.availability != 1) continue;
+                            Individual person = (Individual)available.getItem(p);
                             sw.Write("\t" + person.process_chr[0, i] + " " + person.process_chr[1, i] + " " +
                                 person.process_chr[2, i] + " " + person.process_chr[3, i]);
                         }
@@ -147,7 +142,7 @@ namespace Meiosis
                 MessageBox.Show("The file could not be written:  " + e.Message);
                 return false;
             }
-            result_label.Text = "Wrote " + length + " markers for " + written + " people to " + out_file;
+            result_label.Text = "Wrote " + length + " markers for " + available.getLength() + " people to " + out_file;
             return true;
         }
     }

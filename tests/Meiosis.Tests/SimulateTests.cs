@@ -33,15 +33,13 @@ namespace Meiosis.Tests
             header = lines[0].Split('\t');
             Dictionary<string, short[][]> labels = new Dictionary<string, short[][]>();
             for (int p = 1; p < header.Length; p++)
+                labels[header[p]] = new short[markers][];
+            for (int i = 0; i < markers; i++)
             {
-                short[][] strands = new short[markers][];
-                for (int i = 0; i < markers; i++)
-                {
-                    string[] fields = lines[i + 1].Split('\t');
-                    Assert.Equal(i * 10.0, double.Parse(fields[0]));
-                    strands[i] = System.Array.ConvertAll(fields[p].Split(' '), short.Parse);
-                }
-                labels[header[p]] = strands;
+                string[] fields = lines[i + 1].Split('\t');
+                Assert.Equal(i * 10.0, double.Parse(fields[0]));
+                for (int p = 1; p < header.Length; p++)
+                    labels[header[p]][i] = System.Array.ConvertAll(fields[p].Split(' '), short.Parse);
             }
             return labels;
         }

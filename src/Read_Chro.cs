@@ -37,12 +37,13 @@ namespace Meiosis
             // Starting count at gap makes the first SNP line always used; after that only every
             // (gap+1)-th line is kept, e.g. gap 2 keeps lines 1, 4, 7.
             count = gap;
+            System.IO.StreamReader sr = null, srchr = null;
             try
             {
                 // File numbers are one-based while index is zero-based: index 0 reads SNP1.txt and
                 // chr1.txt.
-                System.IO.StreamReader sr = new System.IO.StreamReader(@"data\SNP\SNP" + (index + 1) + ".txt");
-                System.IO.StreamReader srchr = new System.IO.StreamReader(@"data\chr\chr" + (index + 1) + ".txt");
+                sr = new System.IO.StreamReader(@"data\SNP\SNP" + (index + 1) + ".txt");
+                srchr = new System.IO.StreamReader(@"data\chr\chr" + (index + 1) + ".txt");
 
                 string temp, tem;
                 tem = "";
@@ -127,14 +128,17 @@ namespace Meiosis
                     chr_count = chr_count + 1;
                 };//while
                 chr_leng[index] = chr_count;
-                sr.Close();
-                srchr.Close();
             }
             catch (Exception e)
             {
                 System.Windows.Forms.MessageBox.Show("The file could not be read:  " + e.Message);
                 return false;
             }//catch
+            finally
+            {
+                if (sr != null) sr.Close();
+                if (srchr != null) srchr.Close();
+            }
             return true;
         }//read
 

@@ -210,10 +210,10 @@ namespace Meiosis
         {
             if (low < high)
             {
-                for_pivot_int = Partition(list, low, high);
+                int pivotIndex = Partition(list, low, high);
 
-                QuickSorter(list, low, for_pivot_int - 1);
-                QuickSorter(list, for_pivot_int + 1, high);
+                QuickSorter(list, low, pivotIndex - 1);
+                QuickSorter(list, pivotIndex + 1, high);
             }
         } // QuickSorter
 

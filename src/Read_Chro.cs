@@ -32,7 +32,7 @@ namespace Meiosis
         public bool read(int index) //index starts from 0
         {
             int chr_count = 0, count = 0; //count start from 1
-            double curr = 0, recom, decay, sum;
+            double curr = 0, decay, sum;
             int stan_den = 4;
             // Starting count at gap makes the first SNP line always used; after that only every
             // (gap+1)-th line is kept, e.g. gap 2 keeps lines 1, 4, 7.
@@ -45,86 +45,84 @@ namespace Meiosis
                 sr = new System.IO.StreamReader(@"data\SNP\SNP" + (index + 1) + ".txt");
                 srchr = new System.IO.StreamReader(@"data\chr\chr" + (index + 1) + ".txt");
 
-                string temp, tem;
-                tem = "";
-                char[] a;
-                a = new char[1];
-                int _a, _b, _c;
+                string snp_line, chr_line;
+                chr_line = "";
+                char[] chars;
+                chars = new char[1];
+                int pos, column, cm_start;
 
-                string result;
-                result = "";
-                long snp, read = -1;
+                string field;
+                field = "";
+                long snp, chr_pos = -1;
 
-                while ((temp = sr.ReadLine()) != null)
+                while ((snp_line = sr.ReadLine()) != null)
                 {
                     if (count < gap)
                     { count = count + 1; continue; }
                     count = 0;
 
-                    snp = long.Parse(temp);
-                    _b = 1;
-                    _c = 0;
-                    double cc = 0;
+                    snp = long.Parse(snp_line);
+                    column = 1;
+                    cm_start = 0;
+                    double cm = 0;
                     // Advances through the chr file until its first column reaches the SNP
                     // position; both files must be sorted ascending, since the chr reader never
                     // rewinds.
-                    while (read < snp)
+                    while (chr_pos < snp)
                     {
-                        if ((tem = srchr.ReadLine()) == null) break;
+                        if ((chr_line = srchr.ReadLine()) == null) break;
 
-                        a = new char[tem.Length];
-                        a = tem.ToCharArray();
-                        for (_a = 0; _a < tem.Length; _a++)
+                        chars = chr_line.ToCharArray();
+                        for (pos = 0; pos < chr_line.Length; pos++)
                         {
-                            if (a[_a] == ' ' || a[_a] == '\t')
+                            if (chars[pos] == ' ' || chars[pos] == '\t')
                             {
-                                result = tem.Substring(0, _a);
-                                read = long.Parse(result);
+                                field = chr_line.Substring(0, pos);
+                                chr_pos = long.Parse(field);
                                 break;
                             }
                         }
                     }
                     // The chr file ran out before this SNP, so all later SNPs are dropped too.
-                    if (read < snp) break;
-                    int _lock = 0;
-                    // Counts whitespace runs so _c ends at the start of the second run; the text
-                    // from _c onward (the third column of `position rate cM`) is parsed as the map
+                    if (chr_pos < snp) break;
+                    int in_space = 0;
+                    // Counts whitespace runs so cm_start ends at the start of the second run; the text
+                    // from cm_start onward (the third column of `position rate cM`) is parsed as the map
                     // value, so a line of only two columns fails double.Parse.
-                    for (_a = 0; _a < tem.Length; _a++)
+                    for (pos = 0; pos < chr_line.Length; pos++)
                     {
-                        if (a[_a] == ' ' || a[_a] == '\t')
+                        if (chars[pos] == ' ' || chars[pos] == '\t')
                         {
-                            if (_lock == 0)
+                            if (in_space == 0)
                             {
-                                _lock = 1;
-                                _b++;
+                                in_space = 1;
+                                column++;
                             }
                         }
-                        else _lock = 0;
-                        if (_b == 2) _c = _a + 1;
+                        else in_space = 0;
+                        if (column == 2) cm_start = pos + 1;
                     }
-                    result = tem.Substring(_c, tem.Length - _c);
-                    cc = double.Parse(result);
+                    field = chr_line.Substring(cm_start, chr_line.Length - cm_start);
+                    cm = double.Parse(field);
                     if (chr_count == 0)
                     {
-                        curr = cc;
+                        curr = cm;
                     }
                     else
                     {
-                        recom = cc;
-                        sum = recom - curr;
+                        sum = cm - curr;
                         // With stan_den 4 the factor is 10, so a 1 cM step gives sum 0.1 and a
                         // probability of 0.1 * e^-0.1, about 0.0905.
                         sum = 2 * (stan_den + 1) * sum;
                         sum /= 100;
-                        curr = recom;
+                        curr = cm;
 
                         decay = Math.Exp(-sum) * sum;
                         // The probability for interval i sits between markers i and i+1, so a
                         // chromosome with n markers fills n-1 entries.
                         probability[index, chr_count - 1] = decay;
                     }
-                    map_v[index, chr_count] = cc;
+                    map_v[index, chr_count] = cm;
                     chr_count = chr_count + 1;
                 };//while
                 chr_leng[index] = chr_count;

@@ -113,7 +113,7 @@ namespace Meiosis
             int case1 = 0;
             double random;
             int start, k, c;
-            int[] tem_list;
+            int[] crossovers;
             double p;
             int i, j;
             int seg;
@@ -126,7 +126,7 @@ namespace Meiosis
 
             c = 0;
             // Holds at most 2000 crossover points; more throws IndexOutOfRangeException.
-            tem_list = new int[2000];
+            crossovers = new int[2000];
             j = 0;
             i = 0;
             // Each interval i crosses over independently with probability probability[index, i].
@@ -136,7 +136,7 @@ namespace Meiosis
                 random = MainForm.ran.NextDouble();
                 if (random <= p)
                 {
-                    tem_list[j] = i;
+                    crossovers[j] = i;
                     j += 1;
                 }
             }
@@ -148,13 +148,13 @@ namespace Meiosis
             int c01 = 1;
             int c10 = 2;
             int c11 = 3;
-            int cod_f00;
-            // The cod_f values record which chromatid slot held each original lineage over the
+            int swap;
+            // The cod values record which chromatid slot held each original lineage over the
             // segment containing d_pos.
-            int cod_f01 = c00; //cod means current orientation of double
-            int cod_f10 = c01;
-            int cod_f11 = c10;
-            int cod_f12 = c11;
+            int cod_00 = c00; //cod means current orientation of double
+            int cod_01 = c01;
+            int cod_10 = c10;
+            int cod_11 = c11;
 
             start = 0;
             int end = seg;
@@ -166,15 +166,15 @@ namespace Meiosis
 
             for (i = seg; i < j; i = i + (m + 1))
             {
-                end = tem_list[i];
+                end = crossovers[i];
                 // Snapshot taken before the swap, so it reflects the lineage at d_pos in the
                 // segment ending at end.
                 if (d_pos >= start && d_pos <= end)
                 {
-                    cod_f01 = c00;
-                    cod_f10 = c01;
-                    cod_f11 = c10;
-                    cod_f12 = c11;
+                    cod_00 = c00;
+                    cod_01 = c01;
+                    cod_10 = c10;
+                    cod_11 = c11;
                 }
                 start = end + 1;
                 random = MainForm.ran.NextDouble();
@@ -184,9 +184,9 @@ namespace Meiosis
                 {
                     list[c00].addItem(new Segment(iter_d[c00], end, 0));
                     list[c10].addItem(new Segment(iter_d[c10], end, 2));
-                    cod_f00 = c00;
+                    swap = c00;
                     c00 = c10;
-                    c10 = cod_f00;
+                    c10 = swap;
                     iter_d[c00] = start;
                     iter_d[c10] = start;
                 }
@@ -194,9 +194,9 @@ namespace Meiosis
                 {
                     list[c00].addItem(new Segment(iter_d[c00], end, 0));
                     list[c11].addItem(new Segment(iter_d[c11], end, 3));
-                    cod_f00 = c00;
+                    swap = c00;
                     c00 = c11;
-                    c11 = cod_f00;
+                    c11 = swap;
                     iter_d[c00] = start;
                     iter_d[c11] = start;
                 }
@@ -204,9 +204,9 @@ namespace Meiosis
                 {
                     list[c01].addItem(new Segment(iter_d[c01], end, 1));
                     list[c10].addItem(new Segment(iter_d[c10], end, 2));
-                    cod_f00 = c01;
+                    swap = c01;
                     c01 = c10;
-                    c10 = cod_f00;
+                    c10 = swap;
                     iter_d[c01] = start;
                     iter_d[c10] = start;
                 }
@@ -214,9 +214,9 @@ namespace Meiosis
                 {
                     list[c01].addItem(new Segment(iter_d[c01], end, 1));
                     list[c11].addItem(new Segment(iter_d[c11], end, 3));
-                    cod_f00 = c01;
+                    swap = c01;
                     c01 = c11;
-                    c11 = cod_f00;
+                    c11 = swap;
                     iter_d[c01] = start;
                     iter_d[c11] = start;
                 }
@@ -225,10 +225,10 @@ namespace Meiosis
             // Covers d_pos lying after the last exchange.
             if (d_pos >= start && d_pos <= length - 1)
             {
-                cod_f01 = c00;
-                cod_f10 = c01;
-                cod_f11 = c10;
-                cod_f12 = c11;
+                cod_00 = c00;
+                cod_01 = c01;
+                cod_10 = c10;
+                cod_11 = c11;
             }
 
             // Closes each chromatid's last open segment to the chromosome end.
@@ -252,19 +252,19 @@ namespace Meiosis
             random = MainForm.ran.NextDouble();
             if (random >= 0.0 && random < 0.25)
             {
-                c = cod_f01;
+                c = cod_00;
             }
             if (random >= 0.25 && random < 0.5)
             {
-                c = cod_f10;
+                c = cod_01;
             }
             if (random >= 0.5 && random < 0.75)
             {
-                c = cod_f11;
+                c = cod_10;
             }
             if (random >= 0.75)
             {
-                c = cod_f12;
+                c = cod_11;
             }
 
 
@@ -416,10 +416,10 @@ namespace Meiosis
             // k maps to the chromatid that held lineage k at d_pos; force 2 or 3 is the
             // destination row.
             int res = 0;
-            if (k == 0) res = cod_f01;
-            if (k == 1) res = cod_f10;
-            if (k == 2) res = cod_f11;
-            if (k == 3) res = cod_f12;
+            if (k == 0) res = cod_00;
+            if (k == 1) res = cod_01;
+            if (k == 2) res = cod_10;
+            if (k == 3) res = cod_11;
             getStrand(list[res], length, source, 1, force);
             return case1;
         }
@@ -508,7 +508,7 @@ namespace Meiosis
         {
             double random;
             int start, c;
-            int[] tem_list;
+            int[] crossovers;
             double p;
             int i, j;
             int seg;
@@ -520,7 +520,7 @@ namespace Meiosis
             list[3].clear();
 
             c = 0;
-            tem_list = new int[2000];
+            crossovers = new int[2000];
             j = 0;
             i = 0;
             for (; i < (length - 1); i++)
@@ -529,7 +529,7 @@ namespace Meiosis
                 random = MainForm.ran.NextDouble();
                 if (random <= p)
                 {
-                    tem_list[j] = i;
+                    crossovers[j] = i;
                     j += 1;
                 }
             }
@@ -540,11 +540,11 @@ namespace Meiosis
             int c01 = 1;
             int c10 = 2;
             int c11 = 3;
-            int cod_f00;
-            int cod_f01 = c00; //cod means current orientation of double
-            int cod_f10 = c01;
-            int cod_f11 = c10;
-            int cod_f12 = c11;
+            int swap;
+            int cod_00 = c00; //cod means current orientation of double
+            int cod_01 = c01;
+            int cod_10 = c10;
+            int cod_11 = c11;
 
             start = 0;
             int end = seg;
@@ -556,13 +556,13 @@ namespace Meiosis
 
             for (i = seg; i < j; i = i + (m + 1))
             {
-                end = tem_list[i];
+                end = crossovers[i];
                 if (d_pos >= start && d_pos <= end)
                 {
-                    cod_f01 = c00;
-                    cod_f10 = c01;
-                    cod_f11 = c10;
-                    cod_f12 = c11;
+                    cod_00 = c00;
+                    cod_01 = c01;
+                    cod_10 = c10;
+                    cod_11 = c11;
                 }
                 start = end + 1;
                 random = MainForm.ran.NextDouble();
@@ -570,9 +570,9 @@ namespace Meiosis
                 {
                     list[c00].addItem(new Segment(iter_d[c00], end, 0));
                     list[c10].addItem(new Segment(iter_d[c10], end, 2));
-                    cod_f00 = c00;
+                    swap = c00;
                     c00 = c10;
-                    c10 = cod_f00;
+                    c10 = swap;
                     iter_d[c00] = start;
                     iter_d[c10] = start;
                 }
@@ -580,9 +580,9 @@ namespace Meiosis
                 {
                     list[c00].addItem(new Segment(iter_d[c00], end, 0));
                     list[c11].addItem(new Segment(iter_d[c11], end, 3));
-                    cod_f00 = c00;
+                    swap = c00;
                     c00 = c11;
-                    c11 = cod_f00;
+                    c11 = swap;
                     iter_d[c00] = start;
                     iter_d[c11] = start;
                 }
@@ -590,9 +590,9 @@ namespace Meiosis
                 {
                     list[c01].addItem(new Segment(iter_d[c01], end, 1));
                     list[c10].addItem(new Segment(iter_d[c10], end, 2));
-                    cod_f00 = c01;
+                    swap = c01;
                     c01 = c10;
-                    c10 = cod_f00;
+                    c10 = swap;
                     iter_d[c01] = start;
                     iter_d[c10] = start;
                 }
@@ -600,9 +600,9 @@ namespace Meiosis
                 {
                     list[c01].addItem(new Segment(iter_d[c01], end, 1));
                     list[c11].addItem(new Segment(iter_d[c11], end, 3));
-                    cod_f00 = c01;
+                    swap = c01;
                     c01 = c11;
-                    c11 = cod_f00;
+                    c11 = swap;
                     iter_d[c01] = start;
                     iter_d[c11] = start;
                 }
@@ -610,10 +610,10 @@ namespace Meiosis
 
             if (d_pos >= start && d_pos <= length - 1)
             {
-                cod_f01 = c00;
-                cod_f10 = c01;
-                cod_f11 = c10;
-                cod_f12 = c11;
+                cod_00 = c00;
+                cod_01 = c01;
+                cod_10 = c10;
+                cod_11 = c11;
             }
 
             if (iter_d[c00] < length)
@@ -666,22 +666,22 @@ namespace Meiosis
                 {
                     if (random <= 0.5)
                     {
-                        c = cod_f01;
+                        c = cod_00;
                     }
                     else
                     {
-                        c = cod_f10;
+                        c = cod_01;
                     }
                 }
                 else
                 {
                     if (random <= 0.5)
                     {
-                        c = cod_f11;
+                        c = cod_10;
                     }
                     else
                     {
-                        c = cod_f12;
+                        c = cod_11;
                     }
                 }
             }
@@ -689,36 +689,36 @@ namespace Meiosis
             {
                 if (random >= 0.0 && random < 0.25)
                 {
-                    c = cod_f01;
+                    c = cod_00;
                 }
                 if (random >= 0.25 && random < 0.5)
                 {
-                    c = cod_f10;
+                    c = cod_01;
                 }
                 if (random >= 0.5 && random < 0.75)
                 {
-                    c = cod_f11;
+                    c = cod_10;
                 }
                 if (random >= 0.75)
                 {
-                    c = cod_f12;
+                    c = cod_11;
                 }
             }
             getStrand(list[c], length, source, 1, dest2);
         }
 
         /// <summary>
-        /// force 0 reads source rows 0 and 1, any other value reads rows 2 and 3; segments with
+        /// source_pair 0 reads source rows 0 and 1, any other value reads rows 2 and 3; segments with
         /// source 0 or 1 copy the first of those rows, 2 or 3 the second.
         /// </summary>
-        private void getStrand(MyList list, int length_of_chr, Individual source, int force, int dest)
+        private void getStrand(MyList list, int length_of_chr, Individual source, int source_pair, int dest)
         {
             int sour_first, sour_second;
             int sour_row = 0, i;
 
             int count = list.getLength();
 
-            if (force == 0)
+            if (source_pair == 0)
             {
                 sour_first = 0;
                 sour_second = 1;
@@ -748,8 +748,7 @@ namespace Meiosis
                 // previous values in dest.
                 for (j = start_sour; j <= end_sour; j++)
                 {
-                    short l = source.process_chr[sour_row, j];
-                    process_chr[dest, j] = l;
+                    process_chr[dest, j] = source.process_chr[sour_row, j];
                 }
             }
         }

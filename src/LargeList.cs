@@ -24,7 +24,7 @@ namespace Meiosis
         /// <summary>
         /// Writes any slot without bounds checking against length or changing length.
         /// </summary>
-        public void settItem(object o, int i)
+        public void setItem(object o, int i)
         {
             list[i] = o;
         }

@@ -26,8 +26,8 @@ namespace Meiosis
         {
             // Keeps item i before it is overwritten.
             int temp = (int)lis.getItem(i);
-            lis.settItem(lis.getItem(j), i);
-            lis.settItem(temp, j);
+            lis.setItem(lis.getItem(j), i);
+            lis.setItem(temp, j);
         }
 
         /// <summary>
